@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -57,6 +58,41 @@ namespace CybeDex.Egress.Native
         public ResultRun(DateTime timestamp, string profile, int passed, int blocked, int ready, int total, string comparison)
         {
             Timestamp = timestamp; Profile = profile; Passed = passed; Blocked = blocked; Ready = ready; Total = total; Comparison = comparison;
+        }
+    }
+
+    internal sealed class EgressTest
+    {
+        public string Name; public string Protocol; public string Host; public int Port;
+
+        public EgressTest(string name, string protocol, string host, int port)
+        {
+            Name = name; Protocol = protocol; Host = host; Port = port;
+        }
+    }
+
+    internal sealed class AdapterOption
+    {
+        public string Name; public IPAddress Address;
+
+        public AdapterOption(string name, IPAddress address)
+        {
+            Name = name; Address = address;
+        }
+
+        public override string ToString()
+        {
+            return Address == null ? Name : Name + " (" + Address + ")";
+        }
+    }
+
+    internal sealed class EndpointProfile
+    {
+        public string Name;
+
+        public EndpointProfile(string name)
+        {
+            Name = name;
         }
     }
 }
